@@ -351,7 +351,6 @@ namespace Comm
         //打开通讯端口
         public void OpenPort() //打开串口
         {
-            serialPort1.ReceivedBytesThreshold = 1;
             serialPort1.ReadBufferSize = 10000;
             serialPort1.WriteBufferSize = 10000; //写缓冲区，发送数据量大时很重要
             
@@ -437,7 +436,7 @@ namespace Comm
             while (true)
             {
                 int iTempChar = 0;
-                ReceiveText.BeginInvoke(new EventHandler(showinfo), iTempChar); 
+                ReceiveText.BeginInvoke(new EventHandler(showinfo), iTempChar, EventArgs.Empty); 
                 Thread.Sleep(5);
             }
         }
@@ -1493,9 +1492,7 @@ namespace Comm
             strCommCtrl.SetTimeOverFlow(true);
             Ticktimer.Stop();
 
-            serialPort1.ReadExisting();	//丢掉串口沉余数据
-
-            serialPort1.DiscardInBuffer();
+            serialPort1.DiscardInBuffer();	//丢掉串口沉余数据
         }
 
         private void AutoSendTimer_Tick(object sender, EventArgs e)
