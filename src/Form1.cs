@@ -1082,6 +1082,7 @@ namespace Comm
                     // The byte in the end-marker position completes the frame. Its value is not
                     // compared before the frame is dispatched.
                     strCommCtrl.RxStop();
+                    Ticktimer.Stop();
                     strCommFrameRxd.SetRxNew();
                     DealReceivedFrame(strCommFrameRxd);
                 }
@@ -1142,9 +1143,9 @@ namespace Comm
             {
                 string FileName = saveFileDialog1.FileName;
                 string SaveData = ReceiveText.Text;
-                // RichTextBox text uses bare \n line breaks; this turns them into Windows line
-                // breaks for the file.
-                SaveData = SaveData.Replace("\n", "\r\n");		//转换换行符（\n \r \n)
+                // RichTextBox text uses bare \n line breaks (under Mono it keeps \r\n); this turns
+                // either into Windows line breaks for the file.
+                SaveData = SaveData.Replace("\r\n", "\n").Replace("\n", "\r\n");		//转换换行符（\n \r \n)
                 File.WriteAllText(FileName, SaveData);
             }
 
@@ -1484,8 +1485,9 @@ namespace Comm
             return;
         }
         /// <summary>
-        /// Fires 1 s after a frame header arrives. It sets the overflow flag, which the receiver
-        /// checks on the next byte, and throws away any bytes still buffered.
+        /// Fires 1 s after a frame header arrives while that frame is still incomplete; a completed
+        /// frame stops it. It sets the overflow flag, which the receiver checks on the next byte,
+        /// and throws away any bytes still buffered.
         /// </summary>
         private void Ticktimer_Tick(object sender, EventArgs e)
         {

@@ -19,17 +19,17 @@ cleanup() {
 trap cleanup EXIT
 trap "exit 1" INT TERM
 
-gcc -shared -fPIC -O2 -o "$work/ptyioctl.so" stubs/ptyioctl.c -ldl
-dotnet build -nologo -v q stubs/DcNode/DcNode.csproj >/dev/null
-if [ $# -eq 0 ]; then
-    dotnet build -nologo -v q src/Comm.csproj >/dev/null
-    set -- mono src/bin/Debug/net48/Comm.exe
-fi
-
 if [ -z "$DISPLAY" ]; then
     Xvfb :99 -screen 0 1280x800x24 >/dev/null 2>&1 &
     pids+=($!)
     export DISPLAY=:99
+fi
+
+gcc -shared -fPIC -O2 -o "$work/ptyioctl.so" stubs/ptyioctl.c -ldl
+dotnet build -nologo -v q stubs/DcNode/DcNode.csproj
+if [ $# -eq 0 ]; then
+    dotnet build -nologo -v q src/Comm.csproj
+    set -- mono src/bin/Debug/net48/Comm.exe
 fi
 
 for n in 0 1; do

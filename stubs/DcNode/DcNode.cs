@@ -32,7 +32,7 @@ namespace DcNode
         static byte dcID = DefaultDcID;
         static byte rcMask = DefaultRcMask;
         static byte errState = 0;
-        static byte[] sn = { 12, 34, 56, 78, 90 };
+        static byte[] sn = { 11, 22, 33, 44, 55 };
         static List<Record> records = new List<Record>();
 
         static void Main(string[] args)

@@ -11,14 +11,6 @@ namespace Comm.Tests
     {
         const string Port = "/dev/ttyUSB0";
 
-        static FormDriver Open()
-        {
-            FormDriver ui = new FormDriver();
-            ui.Choose(Port);
-            Assert.True(ui.Port.IsOpen);
-            return ui;
-        }
-
         static DateTime DeviceTime(FormDriver ui)
         {
             return DateTime.ParseExact(ui.Text("textBox_DisTimeNow"), "yyyy年MM月dd日 HH:mm:ss", CultureInfo.InvariantCulture);
@@ -27,7 +19,7 @@ namespace Comm.Tests
         [Fact]
         public void StateQueryShowsTheDeviceState()
         {
-            using (FormDriver ui = Open())
+            using (FormDriver ui = FormDriver.OnPort(Port))
             {
                 ui.Click("button_StateQuery");
                 ui.WaitLog("FirmwareVersion: V3");
@@ -40,7 +32,7 @@ namespace Comm.Tests
         [Fact]
         public void TimeAdjustSetsTheDeviceClockAndReadsItBack()
         {
-            using (FormDriver ui = Open())
+            using (FormDriver ui = FormDriver.OnPort(Port))
             {
                 ui.SendFrame(0x11, 0x03, new byte[] { 0x20, 0x01, 0x02, 0x03, 0x04, 0x05 });
                 ui.WaitLog("当前时间：2020/01/02 03:04:05");
@@ -55,7 +47,7 @@ namespace Comm.Tests
         [Fact]
         public void FactoryResetAsksThenResetsAndSyncsTheClock()
         {
-            using (FormDriver ui = Open())
+            using (FormDriver ui = FormDriver.OnPort(Port))
             {
                 ui.AnswerBoxes(DialogResult.Cancel);
                 ui.Click("button_Rest");
@@ -77,7 +69,7 @@ namespace Comm.Tests
         [Fact]
         public void DcSettingRoundTripsThroughStateQuery()
         {
-            using (FormDriver ui = Open())
+            using (FormDriver ui = FormDriver.OnPort(Port))
             {
                 bool[] rc = { true, false, true, false, false, false, false, true };
                 ui.Get<TextBox>("textBox_disDcID").Text = "12";
@@ -105,7 +97,7 @@ namespace Comm.Tests
         [Fact]
         public void ErrorQueryShowsCrcErrAfterACorruptedFrame()
         {
-            using (FormDriver ui = Open())
+            using (FormDriver ui = FormDriver.OnPort(Port))
             {
                 ui.SendFrame(0x11, 0x05, new byte[0]);
                 ui.WaitLog("FirmwareVersion");
@@ -124,7 +116,7 @@ namespace Comm.Tests
         [Fact]
         public void RamAndFlashStateShowTheRecordCounts()
         {
-            using (FormDriver ui = Open())
+            using (FormDriver ui = FormDriver.OnPort(Port))
             {
                 ui.Click("button_RamStateQuery");
                 ui.WaitLog("RAM中数据：2");
@@ -146,7 +138,7 @@ namespace Comm.Tests
         public void RecordQueryLogsEachRecordAndAcknowledgesWhenAnswering(string button, bool answering, string packCmd,
             string setup, string done, params string[] records)
         {
-            using (FormDriver ui = Open())
+            using (FormDriver ui = FormDriver.OnPort(Port))
             {
                 Regex ack = new Regex("RX ID=11 CMD=" + packCmd + " LEN=0");
                 int acks = ack.Matches(FormDriver.DeviceLog(Port)).Count;

@@ -24,12 +24,22 @@ namespace Comm.Tests
         public readonly Form1 Form;
         public readonly List<string> Boxes = new List<string>();
         System.Windows.Forms.Timer answerTimer;
+        HashSet<Form> answered = new HashSet<Form>();
 
         public FormDriver()
         {
             Form = new Form1();
             Form.Show();
             Pump(100);
+        }
+
+        /// <summary>A Form1 with the given port chosen and open.</summary>
+        public static FormDriver OnPort(string port)
+        {
+            FormDriver ui = new FormDriver();
+            ui.Choose(port);
+            Assert.True(ui.Port.IsOpen);
+            return ui;
         }
 
         public T Get<T>(string name)
@@ -105,27 +115,34 @@ namespace Comm.Tests
         }
 
         /// <summary>
-        /// From now on answers every message box with the given result and records its text.
+        /// From now on answers every message box and dialog with the given result (through its
+        /// accept or cancel button where it has one) and records its text.
         /// </summary>
-        public void AnswerBoxes(DialogResult result)
+        public void AnswerBoxes(DialogResult result, int interval = 50)
         {
             if (answerTimer != null)
             {
                 answerTimer.Dispose();
             }
             answerTimer = new System.Windows.Forms.Timer();
-            answerTimer.Interval = 50;
+            answerTimer.Interval = interval;
             answerTimer.Tick += (s, e) =>
             {
-                foreach (Form box in Application.OpenForms.Cast<Form>().ToArray())
+                Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => !(f is Form1) && !(f is AboutBox1) && f.Visible);
+                if (box != null && answered.Add(box))
                 {
-                    if (box is Form1 || box is AboutBox1 || !box.Visible)
-                    {
-                        continue;
-                    }
                     Boxes.Add(string.Join(" ", box.GetType().GetFields(All)
                         .Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(box))));
-                    box.DialogResult = result;
+                    IButtonControl button = result == DialogResult.Cancel ? box.CancelButton : box.AcceptButton;
+                    if (button != null)
+                    {
+                        // Clicked after this tick, so that a box it opens is answered in turn.
+                        box.BeginInvoke(new MethodInvoker(button.PerformClick));
+                    }
+                    else
+                    {
+                        box.DialogResult = result;
+                    }
                 }
             };
             answerTimer.Start();
