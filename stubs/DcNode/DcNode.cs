@@ -84,6 +84,11 @@ namespace DcNode
             }
         }
 
+        static List<Record> Records(string kind)
+        {
+            return records.FindAll(r => r.Kind.Equals(kind, StringComparison.OrdinalIgnoreCase));
+        }
+
         static byte Bcd(int value)
         {
             return (byte)(value / 10 * 16 + value % 10);
@@ -131,7 +136,7 @@ namespace DcNode
 
         static void SendRecords(byte id, byte cmd, string kind, byte packCmd, byte setup)
         {
-            List<Record> list = records.FindAll(r => r.Kind.Equals(kind, StringComparison.OrdinalIgnoreCase));
+            List<Record> list = Records(kind);
             if (list.Count == 0)
             {
                 Send(id, cmd, (byte)(setup + 1));
@@ -208,10 +213,10 @@ namespace DcNode
                     Send(id, cmd, 1);
                     break;
                 case 0x09:
-                    Send(id, cmd, (byte)records.FindAll(r => r.Kind.Equals("RAM", StringComparison.OrdinalIgnoreCase)).Count);
+                    Send(id, cmd, (byte)Records("RAM").Count);
                     break;
                 case 0x0A:
-                    uint count = (uint)records.FindAll(r => r.Kind.Equals("Flash", StringComparison.OrdinalIgnoreCase)).Count;
+                    uint count = (uint)Records("Flash").Count;
                     byte[] flash = new byte[8];
                     Array.Copy(BigEndian(count), 0, flash, 0, 4);
                     Array.Copy(BigEndian(count * 14), 0, flash, 4, 4);

@@ -25,9 +25,22 @@ namespace Comm.Tests
             return log.Substring(start, end - start);
         }
 
-        static void AssertVerdict(FormDriver ui, int perPort, string ok, string err, int length)
+        /// <summary>Each stand-in's part of the log holds every one of the texts.</summary>
+        static void AssertEachStandIn(string log, params string[] texts)
         {
-            string verdict = length < perPort * SerialPort.GetPortNames().Length ? err : ok;
+            foreach (string port in StandIns)
+            {
+                string part = Segment(log, port);
+                foreach (string text in texts)
+                {
+                    Assert.Contains(text, part);
+                }
+            }
+        }
+
+        static void AssertVerdict(FormDriver ui, int perPort, string ok, string err)
+        {
+            string verdict = ui.Log.Length < perPort * SerialPort.GetPortNames().Length ? err : ok;
             Assert.EndsWith(" " + verdict, ui.Text("txtlen"));
         }
 
@@ -38,15 +51,8 @@ namespace Comm.Tests
             {
                 ui.AnswerBoxes(DialogResult.OK);
                 ui.Click("button1");
-                int length = ui.Log.Length;
-                foreach (string port in StandIns)
-                {
-                    string part = Segment(ui.Log, port);
-                    Assert.Contains("时间设置：", part);
-                    Assert.Contains("DC节点11：当前时间：", part);
-                    Assert.Contains("FirmwareVersion: V3", part);
-                }
-                AssertVerdict(ui, 180, "OK正常", "ERR请检查", length);
+                AssertEachStandIn(ui.Log, "时间设置：", "DC节点11：当前时间：", "FirmwareVersion: V3");
+                AssertVerdict(ui, 180, "OK正常", "ERR请检查");
                 Assert.Equal(ui.Text("txtlen").EndsWith("ERR请检查"), ui.Boxes.Any(b => b.Contains("有异常，请确认！")));
                 Assert.StartsWith("第一步完成!", ui.Text("LBL_Step1"));
                 Assert.False(ui.Port.IsOpen);
@@ -80,13 +86,8 @@ namespace Comm.Tests
             {
                 ui.AnswerBoxes(DialogResult.OK);
                 ui.Click("button2");
-                foreach (string port in StandIns)
-                {
-                    string part = Segment(ui.Log, port);
-                    Assert.Contains("RcID=2  2026/12/01 08:30  Out=00300  In=00280  No Error", part);
-                    Assert.Contains("RcID=3  2026/12/01 09:15  Out=00012  In=00009  LowPower", part);
-                    Assert.Contains("RAM 查询结束", part);
-                }
+                AssertEachStandIn(ui.Log, "RcID=2  2026/12/01 08:30  Out=00300  In=00280  No Error",
+                    "RcID=3  2026/12/01 09:15  Out=00012  In=00009  LowPower", "RAM 查询结束");
                 Assert.Contains("RAM查询完成! 开始下一步测试", ui.Log);
                 Assert.StartsWith("第二步RAM查询完成!", ui.Text("LBL_Step1"));
             }
@@ -106,14 +107,7 @@ namespace Comm.Tests
                 }
                 ui.AnswerBoxes(DialogResult.OK);
                 ui.Click("button4");
-                foreach (string port in StandIns)
-                {
-                    string part = Segment(ui.Log, port);
-                    Assert.Contains("恢复出厂设置", part);
-                    Assert.Contains("FactorySetting Succeed", part);
-                    Assert.Contains("时间设置：", part);
-                    Assert.Contains("DcID=1  RcNum=1", part);
-                }
+                AssertEachStandIn(ui.Log, "恢复出厂设置", "FactorySetting Succeed", "时间设置：", "DcID=1  RcNum=1");
                 Assert.EndsWith("批量初始化完成！", ui.Log);
                 Assert.Equal("批量初始化完成！", ui.Text("LBL_Step1"));
             }
@@ -126,14 +120,8 @@ namespace Comm.Tests
             {
                 ui.AnswerBoxes(DialogResult.OK);
                 ui.Click("button5");
-                int length = ui.Log.Length;
-                foreach (string port in StandIns)
-                {
-                    string part = Segment(ui.Log, port);
-                    Assert.Contains("RAM中数据：2", part);
-                    Assert.Contains("Flash中数据个数：1  Flash当前地址：14", part);
-                }
-                AssertVerdict(ui, 130, "OK", "ERR", length);
+                AssertEachStandIn(ui.Log, "RAM中数据：2", "Flash中数据个数：1  Flash当前地址：14");
+                AssertVerdict(ui, 130, "OK", "ERR");
             }
         }
 
@@ -144,12 +132,8 @@ namespace Comm.Tests
             {
                 ui.AnswerBoxes(DialogResult.OK);
                 ui.Click("button6");
-                int length = ui.Log.Length;
-                foreach (string port in StandIns)
-                {
-                    Assert.Contains("FirmwareVersion: V3", Segment(ui.Log, port));
-                }
-                AssertVerdict(ui, 128, "OK", "ERR", length);
+                AssertEachStandIn(ui.Log, "FirmwareVersion: V3");
+                AssertVerdict(ui, 128, "OK", "ERR");
             }
         }
 
