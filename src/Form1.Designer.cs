@@ -1148,6 +1148,7 @@ namespace Comm
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "iCounter客流量计数器设置工具";
             this.Load += new System.EventHandler(this.Form1_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
             this.CommSetGroupBox.ResumeLayout(false);
             this.CommSetGroupBox.PerformLayout();
             this.groupBox1.ResumeLayout(false);

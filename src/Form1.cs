@@ -289,9 +289,9 @@ namespace Comm
                 }
                 label8.Text = sSerialPortName.Length.ToString();
                 // Selecting index 0 raises SelectedIndexChanged, which opens that port at once.
-                // With no ports this throws, and the empty catch skips the rest of the setup,
-                // including the timers.
-                CommNameBox.SelectedIndex = 0;
+                // With no ports nothing is selected, and the rest of the setup still runs.
+                if (sSerialPortName.Length > 0)
+                    CommNameBox.SelectedIndex = 0;
                 
                 DisableCommCtrl();
                 InitDateTimePicker1();
@@ -345,7 +345,11 @@ namespace Comm
         //退出应用程序
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
-            Application.Exit();
+            // Ends the receive thread before the controls go. Application.Exit raises this event
+            // again with ApplicationExitCall, and is not called a second time from there.
+            ClosePort();
+            if (e.CloseReason != CloseReason.ApplicationExitCall)
+                Application.Exit();
         }
 
         //打开通讯端口
@@ -493,7 +497,7 @@ namespace Comm
         //设置串口型号和波特率后，重新设置串口
         private void SetComm_Click(object sender, EventArgs e)
         {
-            serialPort1.Close();
+            ClosePort();
             OpenPort();
             if (serialPort1.IsOpen)
             {
@@ -618,6 +622,7 @@ namespace Comm
                 return;
             }
 
+            sSystemAdd = null;
             switch (stFrame.bCmd)
             {
 
@@ -955,8 +960,8 @@ namespace Comm
             
             
 
-            // sSystemAdd is a field and is not cleared per frame. A command not matched above
-            // therefore logs whatever text the field last held.
+            // sSystemAdd is cleared for each frame, so a command or status not matched above
+            // logs nothing.
             if (sSystemAdd != null)
             {
                 disply("DC节点" + stFrame.bID.ToString("X2") + "：", System.Drawing.Color.Green);
@@ -1001,7 +1006,7 @@ namespace Comm
             if (strCommCtrl.IsRxStart() == false)
             {
                 // Byte-at-a-time receive state machine, run on the UI thread from showinfo. While
-                // idle, 0xAA clears the frame buffer and 0x7E arms reception and starts the 1 s
+                // idle, 0xAA clears the frame buffer and 0x7E arms reception and restarts the 1 s
                 // Ticktimer. After that the bytes fill, in order: ID, command, length, bLength
                 // data bytes and two CRC bytes. The next byte then closes the frame.
                 if (bTempChar == strCommFrameRxd.bHeader1)
@@ -1016,6 +1021,7 @@ namespace Comm
                     strCommCtrl.InitRxCommCtrl();
                     strCommCtrl.RxStart();
                     strCommCtrl.SetTimeOverFlow(false);
+                    Ticktimer.Stop();
                     Ticktimer.Start();
                 }
                
@@ -1479,7 +1485,7 @@ namespace Comm
             Ticktimer.Enabled = true;    //启动接收线程的定时器
             Ticktimer.Interval = 1000;    //延时1s，以确保可以接收完一帧数据再进行显示处理
             // Enabling and then stopping leaves the timer idle with its interval set.
-            // ReceiveDataISR starts it at each header.
+            // ReceiveDataISR restarts it at each header.
             Ticktimer.Stop();
 
             return;
@@ -1494,7 +1500,8 @@ namespace Comm
             strCommCtrl.SetTimeOverFlow(true);
             Ticktimer.Stop();
 
-            serialPort1.DiscardInBuffer();	//丢掉串口沉余数据
+            if (serialPort1.IsOpen)
+                serialPort1.DiscardInBuffer();	//丢掉串口沉余数据
         }
 
         private void AutoSendTimer_Tick(object sender, EventArgs e)
@@ -2001,7 +2008,9 @@ namespace Comm
         private void AutoSendTimer_Tick_1(object sender, EventArgs e)
         {
             // Sends an SN pairing frame every second while the port stays open. Once it is closed,
-            // the timer stops itself and restores the buttons.
+            // the timer stops itself before its one box and restores the buttons.
+            if (!serialPort1.IsOpen)
+                AutoSendTimer.Stop();
             if (IsCommOpem())
             {
                 SimpleCmd_Send(CmdSNSend);
@@ -2165,6 +2174,9 @@ namespace Comm
 
         private void timer1_Tick(object sender, EventArgs e)
         {
+            // A closed port unchecks the box, which stops the repeat before its one box.
+            if (!serialPort1.IsOpen)
+                checkBox1.Checked = false;
             SimpleCmd_Send(CmdLastQuery);
         }
 

@@ -154,6 +154,13 @@ namespace Comm.Tests
                 int count = Regex.Matches(ui.Log, "Last 查询结束").Count;
                 FormDriver.Pump(2500);
                 Assert.Equal(count, Regex.Matches(ui.Log, "Last 查询结束").Count);
+
+                box.Checked = true;
+                ui.AnswerBoxes(DialogResult.OK);
+                ui.Click("CloseComm");
+                Assert.True(FormDriver.PumpUntil(() => !box.Checked, 3000));
+                Assert.False(ui.Get<Timer>("timer1").Enabled);
+                Assert.Contains("串口未打开！", ui.Boxes.Single());
             }
         }
     }

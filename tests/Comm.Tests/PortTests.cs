@@ -1,6 +1,7 @@
 using System;
 using System.IO.Ports;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -30,6 +31,18 @@ namespace Comm.Tests
                 DateTime first = clock.Value;
                 Assert.True(FormDriver.PumpUntil(() => clock.Value > first, 3000));
                 Assert.True(Math.Abs((clock.Value - DateTime.Now).TotalSeconds) < 2);
+            }
+        }
+
+        [Fact]
+        public void ClosingTheWindowClosesThePortAndEndsTheReceiveThread()
+        {
+            using (FormDriver ui = new FormDriver())
+            {
+                Thread thread = ui.Form.ReceiveThread;
+                ui.Form.Close();
+                Assert.True(FormDriver.PumpUntil(() => !thread.IsAlive, 3000));
+                Assert.False(ui.Port.IsOpen);
             }
         }
 

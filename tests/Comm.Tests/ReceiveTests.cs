@@ -95,6 +95,35 @@ namespace Comm.Tests
         }
 
         [Fact]
+        public void AFrameStartedAfterADroppedOneGetsItsOwnSecond()
+        {
+            using (FormDriver ui = new FormDriver())
+            {
+                Feed(ui, 0xAA, 0x7E, 0x11, 0x06, 51);
+                FormDriver.Pump(500);
+                byte[] frame = FormDriver.Frame(0x11, 0x06, State);
+                Feed(ui, frame.Take(4).ToArray());
+                FormDriver.Pump(700);
+                Feed(ui, frame.Skip(4).ToArray());
+                Assert.Equal("3", ui.Text("textBox_FirmwareVersion"));
+            }
+        }
+
+        [Fact]
+        public void TimeoutAfterThePortClosesMidFrameStillEndsReception()
+        {
+            using (FormDriver ui = new FormDriver())
+            {
+                ui.AnswerBoxes(DialogResult.OK);
+                Feed(ui, 0xAA, 0x7E, 0x11);
+                ui.Click("CloseComm");
+                Assert.True(FormDriver.PumpUntil(() => Ctrl(ui).IsOverFlow(), 3000));
+                FormDriver.Pump(200);
+                Assert.Empty(ui.Boxes);
+            }
+        }
+
+        [Fact]
         public void AfterTheTimeoutTheNextByteOnlyEndsReception()
         {
             using (FormDriver ui = new FormDriver())
