@@ -21,7 +21,7 @@ namespace Comm
             this.serialPort1 = new System.IO.Ports.SerialPort(this.components);
             this.CommSetGroupBox = new System.Windows.Forms.GroupBox();
             this.label8 = new System.Windows.Forms.Label();
-            this.Btn_Reflash = new System.Windows.Forms.Button();
+            this.Btn_Refresh = new System.Windows.Forms.Button();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.CommState = new System.Windows.Forms.Label();
             this.CloseComm = new System.Windows.Forms.Button();
@@ -46,11 +46,11 @@ namespace Comm
             this.button_TimeAdj = new System.Windows.Forms.Button();
             this.button_StateQuery = new System.Windows.Forms.Button();
             this.button_LastQuery = new System.Windows.Forms.Button();
-            this.button_Rest = new System.Windows.Forms.Button();
+            this.button_Reset = new System.Windows.Forms.Button();
             this.button_FlashQuery = new System.Windows.Forms.Button();
             this.button_RamQuery = new System.Windows.Forms.Button();
             this.groupBox3 = new System.Windows.Forms.GroupBox();
-            this.checkBox_SetAswer = new System.Windows.Forms.CheckBox();
+            this.checkBox_SetAnswer = new System.Windows.Forms.CheckBox();
             this.ComBox_DcID = new System.Windows.Forms.ComboBox();
             this.ComBox_DeviceID = new System.Windows.Forms.ComboBox();
             this.label3 = new System.Windows.Forms.Label();
@@ -124,7 +124,7 @@ namespace Comm
             // CommSetGroupBox
             // 
             this.CommSetGroupBox.Controls.Add(this.label8);
-            this.CommSetGroupBox.Controls.Add(this.Btn_Reflash);
+            this.CommSetGroupBox.Controls.Add(this.Btn_Refresh);
             this.CommSetGroupBox.Controls.Add(this.groupBox1);
             this.CommSetGroupBox.Controls.Add(this.CloseComm);
             this.CommSetGroupBox.Controls.Add(this.OpenComm);
@@ -149,15 +149,15 @@ namespace Comm
             this.label8.TabIndex = 12;
             this.label8.Text = "10";
             // 
-            // Btn_Reflash
+            // Btn_Refresh
             // 
-            this.Btn_Reflash.Location = new System.Drawing.Point(64, 50);
-            this.Btn_Reflash.Name = "Btn_Reflash";
-            this.Btn_Reflash.Size = new System.Drawing.Size(65, 22);
-            this.Btn_Reflash.TabIndex = 11;
-            this.Btn_Reflash.Text = "刷新串口";
-            this.Btn_Reflash.UseVisualStyleBackColor = true;
-            this.Btn_Reflash.Click += new System.EventHandler(this.Btn_Reflash_Click);
+            this.Btn_Refresh.Location = new System.Drawing.Point(64, 50);
+            this.Btn_Refresh.Name = "Btn_Refresh";
+            this.Btn_Refresh.Size = new System.Drawing.Size(65, 22);
+            this.Btn_Refresh.TabIndex = 11;
+            this.Btn_Refresh.Text = "刷新串口";
+            this.Btn_Refresh.UseVisualStyleBackColor = true;
+            this.Btn_Refresh.Click += new System.EventHandler(this.Btn_Refresh_Click);
             // 
             // groupBox1
             // 
@@ -341,7 +341,7 @@ namespace Comm
             this.groupBox2.Controls.Add(this.button_TimeAdj);
             this.groupBox2.Controls.Add(this.button_StateQuery);
             this.groupBox2.Controls.Add(this.button_LastQuery);
-            this.groupBox2.Controls.Add(this.button_Rest);
+            this.groupBox2.Controls.Add(this.button_Reset);
             this.groupBox2.Controls.Add(this.button_FlashQuery);
             this.groupBox2.Controls.Add(this.button_RamQuery);
             this.groupBox2.Location = new System.Drawing.Point(758, 28);
@@ -435,17 +435,17 @@ namespace Comm
             this.button_LastQuery.UseVisualStyleBackColor = true;
             this.button_LastQuery.Click += new System.EventHandler(this.button_LastQuery_Click);
             // 
-            // button_Rest
+            // button_Reset
             // 
-            this.button_Rest.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.button_Rest.ForeColor = System.Drawing.SystemColors.ControlText;
-            this.button_Rest.Location = new System.Drawing.Point(16, 105);
-            this.button_Rest.Name = "button_Rest";
-            this.button_Rest.Size = new System.Drawing.Size(90, 30);
-            this.button_Rest.TabIndex = 2;
-            this.button_Rest.Text = "系统复位";
-            this.button_Rest.UseVisualStyleBackColor = true;
-            this.button_Rest.Click += new System.EventHandler(this.button_Rest_Click);
+            this.button_Reset.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.button_Reset.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.button_Reset.Location = new System.Drawing.Point(16, 105);
+            this.button_Reset.Name = "button_Reset";
+            this.button_Reset.Size = new System.Drawing.Size(90, 30);
+            this.button_Reset.TabIndex = 2;
+            this.button_Reset.Text = "系统复位";
+            this.button_Reset.UseVisualStyleBackColor = true;
+            this.button_Reset.Click += new System.EventHandler(this.button_Reset_Click);
             // 
             // button_FlashQuery
             // 
@@ -473,7 +473,7 @@ namespace Comm
             // 
             // groupBox3
             // 
-            this.groupBox3.Controls.Add(this.checkBox_SetAswer);
+            this.groupBox3.Controls.Add(this.checkBox_SetAnswer);
             this.groupBox3.Controls.Add(this.ComBox_DcID);
             this.groupBox3.Controls.Add(this.ComBox_DeviceID);
             this.groupBox3.Controls.Add(this.label3);
@@ -486,15 +486,15 @@ namespace Comm
             this.groupBox3.TabStop = false;
             this.groupBox3.Text = "系统设置";
             // 
-            // checkBox_SetAswer
+            // checkBox_SetAnswer
             // 
-            this.checkBox_SetAswer.AutoSize = true;
-            this.checkBox_SetAswer.Location = new System.Drawing.Point(202, 58);
-            this.checkBox_SetAswer.Name = "checkBox_SetAswer";
-            this.checkBox_SetAswer.Size = new System.Drawing.Size(72, 16);
-            this.checkBox_SetAswer.TabIndex = 11;
-            this.checkBox_SetAswer.Text = "启动响应";
-            this.checkBox_SetAswer.UseVisualStyleBackColor = true;
+            this.checkBox_SetAnswer.AutoSize = true;
+            this.checkBox_SetAnswer.Location = new System.Drawing.Point(202, 58);
+            this.checkBox_SetAnswer.Name = "checkBox_SetAnswer";
+            this.checkBox_SetAnswer.Size = new System.Drawing.Size(72, 16);
+            this.checkBox_SetAnswer.TabIndex = 11;
+            this.checkBox_SetAnswer.Text = "启动响应";
+            this.checkBox_SetAnswer.UseVisualStyleBackColor = true;
             // 
             // ComBox_DcID
             // 
@@ -1188,7 +1188,7 @@ namespace Comm
         private System.Windows.Forms.Button button_RamQuery;
         private System.Windows.Forms.Button button_StateQuery;
         private System.Windows.Forms.Button button_LastQuery;
-        private System.Windows.Forms.Button button_Rest;
+        private System.Windows.Forms.Button button_Reset;
         private System.Windows.Forms.Button button_FlashQuery;
         private System.Windows.Forms.GroupBox groupBox3;
         private System.Windows.Forms.Label label2;
@@ -1221,7 +1221,7 @@ namespace Comm
         private System.Windows.Forms.TextBox textBox_DisRcNum;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.TextBox textBox_DisTotalNum;
-        private System.Windows.Forms.CheckBox checkBox_SetAswer;
+        private System.Windows.Forms.CheckBox checkBox_SetAnswer;
         private System.Windows.Forms.Button button_DcSet;
         private System.Windows.Forms.Button button_FlashStateQuery;
         private System.Windows.Forms.Button button_RamStateQuery;
@@ -1240,7 +1240,7 @@ namespace Comm
         private System.Windows.Forms.CheckBox checkBox_RC6;
         private System.Windows.Forms.CheckBox checkBox_RC7;
         private System.Windows.Forms.CheckBox checkBox_RC8;
-        private System.Windows.Forms.Button Btn_Reflash;
+        private System.Windows.Forms.Button Btn_Refresh;
         private System.Windows.Forms.GroupBox groupBox5;
         private System.Windows.Forms.Button button2;
         private System.Windows.Forms.Label LBL_Step1;

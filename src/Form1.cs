@@ -273,7 +273,7 @@ namespace Comm
                 ComBox_DeviceID.SelectedIndex = 1;
                 ComBox_DcID.SelectedIndex = 1;
                 CommBaudBox.SelectedIndex = 3;//默认波特率为9600
-                checkBox_SetAswer.Checked = true;
+                checkBox_SetAnswer.Checked = true;
 
 
                 CommState.Text = "关闭";
@@ -418,7 +418,7 @@ namespace Comm
         /// <summary>
         /// Shows a message box whenever the port is closed, including when called from timer ticks.
         /// </summary>
-        public bool IsCommOpem()
+        public bool IsCommOpen()
         {
             if (!serialPort1.IsOpen)
             {
@@ -521,7 +521,7 @@ namespace Comm
 
 
         //信息显示，指定字符不同颜色
-        public void disply(string strInput, System.Drawing.Color fontColor)
+        public void display(string strInput, System.Drawing.Color fontColor)
         {
 
             // Once the log passes 50000 characters it is cleared, and earlier text is lost.
@@ -556,7 +556,7 @@ namespace Comm
         }
 
         //发送接收应答
-        private void ReceiveAswer(byte bCmd)
+        private void ReceiveAnswer(byte bCmd)
         {
 
             // Acknowledges a received record frame with an empty frame carrying the same command,
@@ -599,7 +599,7 @@ namespace Comm
             writeBuf[6] = (byte)((iCrc16 >> 8) & 0xFF);
             writeBuf[7] = 0x7E;
 
-            if (IsCommOpem())
+            if (IsCommOpen())
             {
                 SerialPortDataSend(writeBuf, 8);
             }
@@ -608,7 +608,7 @@ namespace Comm
         //异步接收数据
         private void DealReceivedFrame(STRUCT_COMM_FRAME stFrame)
         {
-            bool bReceiveAswer = false;
+            bool bReceiveAnswer = false;
             int iCrc16 = 0;
             int temp = 0;
 
@@ -871,14 +871,14 @@ namespace Comm
                     // When answering is enabled, each record frame is acknowledged with an empty
                     // frame that echoes its command, and the received-record counter goes up by
                     // one.
-                    if (checkBox_SetAswer.Checked)
+                    if (checkBox_SetAnswer.Checked)
                     {
-                        ReceiveAswer(CmdRamPakSend);
+                        ReceiveAnswer(CmdRamPakSend);
                         textBox_DisTotalNum.Text = Convert.ToString(Convert.ToInt16(textBox_DisTotalNum.Text) + 1);
                     }
                     // Marks record frames so that the status bits of abData[0] are decoded below
                     // instead of just ending the line.
-                    bReceiveAswer = true;
+                    bReceiveAnswer = true;
                     break;
 
                 case CmdFlashPakSend:
@@ -910,13 +910,13 @@ namespace Comm
 
                    
 
-                    if (checkBox_SetAswer.Checked)
+                    if (checkBox_SetAnswer.Checked)
                     {
-                        ReceiveAswer(CmdFlashPakSend);
+                        ReceiveAnswer(CmdFlashPakSend);
                         textBox_DisTotalNum.Text = Convert.ToString(Convert.ToInt16(textBox_DisTotalNum.Text) + 1);
                     }
 
-                    bReceiveAswer = true;
+                    bReceiveAnswer = true;
                     break;
 
                 case CmdLastPakSend:
@@ -945,13 +945,13 @@ namespace Comm
                     sSystemAdd = sSystemAdd + "In=" + temp.ToString("D5") + "  ";
                     Single NumIn_2 = (Int64)temp;
 
-                    if (checkBox_SetAswer.Checked)
+                    if (checkBox_SetAnswer.Checked)
                     {
-                        ReceiveAswer(CmdLastPakSend);
+                        ReceiveAnswer(CmdLastPakSend);
                         textBox_DisTotalNum.Text = Convert.ToString(Convert.ToInt16(textBox_DisTotalNum.Text) + 1);
                     }
 
-                    bReceiveAswer = true;
+                    bReceiveAnswer = true;
 
                     break;
                 default:
@@ -964,33 +964,33 @@ namespace Comm
             // logs nothing.
             if (sSystemAdd != null)
             {
-                disply("DC节点" + stFrame.bID.ToString("X2") + "：", System.Drawing.Color.Green);
-                disply(sSystemAdd, System.Drawing.Color.Blue);
-                if (bReceiveAswer)
+                display("DC节点" + stFrame.bID.ToString("X2") + "：", System.Drawing.Color.Green);
+                display(sSystemAdd, System.Drawing.Color.Blue);
+                if (bReceiveAnswer)
                 {
                   
                     //系统状态变量
                     temp = stFrame.abData[0] & 0x07;
                     if ((temp & 0x01) == 0x01)
                     {
-                        disply("CoverTimeout\r\n", System.Drawing.Color.Red);
+                        display("CoverTimeout\r\n", System.Drawing.Color.Red);
                     }
                     if ((temp & 0x02) == 0x02)
                     {
-                        disply("PowerOff\r\n", System.Drawing.Color.Red);
+                        display("PowerOff\r\n", System.Drawing.Color.Red);
                     }
                     if ((temp & 0x04) == 0x04)
                     {
-                        disply("LowPower\r\n", System.Drawing.Color.Red);
+                        display("LowPower\r\n", System.Drawing.Color.Red);
                     }
                     if (temp == 0x00)
                     {
-                        disply("No Error\r\n", System.Drawing.Color.DarkBlue);
+                        display("No Error\r\n", System.Drawing.Color.DarkBlue);
                     }
                 }
                 else
                 {
-                    disply("\r\n", System.Drawing.Color.Blue);
+                    display("\r\n", System.Drawing.Color.Blue);
                    
                 }
             }
@@ -1193,13 +1193,13 @@ namespace Comm
             writeBuf[6] = (byte)((iCrc16 >> 8) & 0xFF);
             writeBuf[7] = 0x7E;
 
-            if (IsCommOpem())
+            if (IsCommOpen())
             {
                 Thread.Sleep(20);
                 SerialPortDataSend(writeBuf, 8);
                 
                 string s1 = System.DateTime.Now.ToString() + " DC节点" + bSenderID.ToString("X") + "指令：";
-                disply(s1, System.Drawing.Color.Green);
+                display(s1, System.Drawing.Color.Green);
                 switch (bCmd)
                 {
                     case CmdRamQuery:
@@ -1266,7 +1266,7 @@ namespace Comm
                     default:
                         break;
                 }
-                disply(s1, System.Drawing.Color.Blue);
+                display(s1, System.Drawing.Color.Blue);
             }
 
             ReceiveText.SelectionStart = ReceiveText.Text.Length;
@@ -1335,16 +1335,16 @@ namespace Comm
             writeBuf[11] = (byte)(iCrc16 & 0xFF);
             writeBuf[12] = (byte)((iCrc16 >> 8) & 0xFF);
             writeBuf[13] = 0x7E;
-            if (IsCommOpem())
+            if (IsCommOpen())
             {
                 Thread.Sleep(20);
                 SerialPortDataSend(writeBuf, 14);
 
                 string s1 = System.DateTime.Now.ToString() + " DC节点" + bSenderID.ToString("X") + "指令：";
-                disply(s1, System.Drawing.Color.Green);
+                display(s1, System.Drawing.Color.Green);
 
                 s1 = "时间设置：" + System.DateTime.Now.ToString() + "\r\n";
-                disply(s1, System.Drawing.Color.Blue);
+                display(s1, System.Drawing.Color.Blue);
             }
 
             ReceiveText.SelectionStart = ReceiveText.Text.Length;
@@ -1363,7 +1363,7 @@ namespace Comm
         }
 
         //恢复复位
-        private void button_Rest_Click(object sender, EventArgs e)
+        private void button_Reset_Click(object sender, EventArgs e)
         {
             if (MessageBox.Show("确认复位系统？", "Confirm Rest Message",
                       MessageBoxButtons.OKCancel, MessageBoxIcon.Question
@@ -1439,16 +1439,16 @@ namespace Comm
             writeBuf[7] = (byte)(iCrc16 & 0xFF);
             writeBuf[8] = (byte)((iCrc16 >> 8) & 0xFF);
             writeBuf[9] = 0x7E;
-            if (IsCommOpem())
+            if (IsCommOpen())
             {
                 Thread.Sleep(20);
                 SerialPortDataSend(writeBuf, 10);
 
                 string s1 = System.DateTime.Now.ToString() + " DC节点" + bSenderID.ToString("X") + "指令：";
-                disply(s1, System.Drawing.Color.Green);
+                display(s1, System.Drawing.Color.Green);
 
                 s1 = "Dc设置：Rc Number = " + writeBuf[6].ToString("X") + "\r\n";
-                disply(s1, System.Drawing.Color.Blue);
+                display(s1, System.Drawing.Color.Blue);
             }
 
             ReceiveText.SelectionStart = ReceiveText.Text.Length;
@@ -1589,7 +1589,7 @@ namespace Comm
             }
         }
 
-        private void Btn_Reflash_Click(object sender, EventArgs e)
+        private void Btn_Refresh_Click(object sender, EventArgs e)
         {
             CommNameBox.Items.Clear();
             //串口操作.
@@ -1689,16 +1689,16 @@ namespace Comm
                 writeBuf[11] = (byte)(iCrc16 & 0xFF);
                 writeBuf[12] = (byte)((iCrc16 >> 8) & 0xFF);
                 writeBuf[13] = 0x7E;
-                if (IsCommOpem())
+                if (IsCommOpen())
                 {
                      Thread.Sleep(20);
                     SerialPortDataSend(writeBuf, 14);
 
                     string s1 = name + "\r\n" + System.DateTime.Now.ToString() + " DC节点" + bSenderID.ToString("X") + "指令：";
-                    disply(s1, System.Drawing.Color.Green);
+                    display(s1, System.Drawing.Color.Green);
 
                     s1 = "时间设置：" + System.DateTime.Now.ToString() + "\r\n";
-                    disply(s1, System.Drawing.Color.Blue);
+                    display(s1, System.Drawing.Color.Blue);
                 }
 
                 ReceiveText.SelectionStart = ReceiveText.Text.Length;
@@ -1773,7 +1773,7 @@ namespace Comm
                 }
 
                 s1 = name + "\r\n";
-                disply(s1, System.Drawing.Color.Blue);
+                display(s1, System.Drawing.Color.Blue);
                 SimpleCmd_Send(CmdRamQuery);
                 // Delay pumps messages, so replies from this port are parsed during the 3 s wait,
                 // before the loop closes the port.
@@ -1781,7 +1781,7 @@ namespace Comm
             }
 
             s1 = "RAM查询完成! 开始下一步测试\r\n";
-            disply(s1, System.Drawing.Color.Blue);
+            display(s1, System.Drawing.Color.Blue);
 
             LBL_Step1.Text = "第二步RAM查询完成!\r\n开始第三步测试";   
         }
@@ -1870,7 +1870,7 @@ namespace Comm
                 }
 
                 sSystemAdd = name + "\r\n";
-                disply(sSystemAdd, System.Drawing.Color.Blue);
+                display(sSystemAdd, System.Drawing.Color.Blue);
                 // Each successful reset reply triggers a clock sync through DealReceivedFrame
                 // while this port is still open.
                 SimpleCmd_Send(CmdFactorySet);
@@ -1881,7 +1881,7 @@ namespace Comm
             Application.DoEvents();
             ClosePort();
             sSystemAdd = "批量初始化完成！";
-            disply(sSystemAdd, System.Drawing.Color.Blue);
+            display(sSystemAdd, System.Drawing.Color.Blue);
             LBL_Step1.Text = "批量初始化完成！";  
         }
 
@@ -1950,18 +1950,18 @@ namespace Comm
             writeBuf[10] = (byte)(iCrc16 & 0xFF);
             writeBuf[11] = (byte)((iCrc16 >> 8) & 0xFF);
             writeBuf[12] = 0x7E;
-            if (IsCommOpem())
+            if (IsCommOpen())
             {
                 Thread.Sleep(20);
                 SerialPortDataSend(writeBuf, 13);
 
                 sSystemAdd = System.DateTime.Now.ToString() + " DC节点" + bSenderID.ToString("X") + "指令：";
-                disply(sSystemAdd, System.Drawing.Color.Green);
+                display(sSystemAdd, System.Drawing.Color.Green);
 
                 sSystemAdd = "SN设置：SN = " + writeBuf[5].ToString("d2") + writeBuf[6].ToString("d2")
                                              + writeBuf[7].ToString("d2") + writeBuf[8].ToString("d2")
                                              + writeBuf[9].ToString("d2") + "\r\n";
-                disply(sSystemAdd, System.Drawing.Color.Blue);
+                display(sSystemAdd, System.Drawing.Color.Blue);
             }
 
             ReceiveText.SelectionStart = ReceiveText.Text.Length;
@@ -1970,7 +1970,7 @@ namespace Comm
 
         private void button_SNSendStart_Click_1(object sender, EventArgs e)
         {
-            if (IsCommOpem())
+            if (IsCommOpen())
             {
                 AutoSendTimer.Start();
 
@@ -2011,7 +2011,7 @@ namespace Comm
             // the timer stops itself before its one box and restores the buttons.
             if (!serialPort1.IsOpen)
                 AutoSendTimer.Stop();
-            if (IsCommOpem())
+            if (IsCommOpen())
             {
                 SimpleCmd_Send(CmdSNSend);
             }
@@ -2071,7 +2071,7 @@ namespace Comm
 
                 }
                 sSystemAdd = name + "\r\n";
-                disply(sSystemAdd, System.Drawing.Color.Green);
+                display(sSystemAdd, System.Drawing.Color.Green);
 
                 SimpleCmd_Send(CmdRamStateQ);
                 SimpleCmd_Send(CmdFlashStateQ);
@@ -2135,7 +2135,7 @@ namespace Comm
 
                 }
                 sSystemAdd = name + "\r\n";
-                disply(sSystemAdd, System.Drawing.Color.Green);
+                display(sSystemAdd, System.Drawing.Color.Green);
                 SimpleCmd_Send(CmdStateQuery);
                 Thread.Sleep(1500);
                 Application.DoEvents();

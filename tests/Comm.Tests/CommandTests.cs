@@ -50,7 +50,7 @@ namespace Comm.Tests
             using (FormDriver ui = FormDriver.OnPort(Port))
             {
                 ui.AnswerBoxes(DialogResult.Cancel);
-                ui.Click("button_Rest");
+                ui.Click("button_Reset");
                 FormDriver.Pump(300);
                 Assert.Contains("确认复位系统？", ui.Boxes.Single());
                 Assert.DoesNotContain("恢复出厂设置", ui.Log);
@@ -58,7 +58,7 @@ namespace Comm.Tests
                 ui.SendFrame(0x11, 0x08, new byte[] { 0x45, 0xF0 });
                 ui.WaitLog("Dc Setting Succeed");
                 ui.AnswerBoxes(DialogResult.OK);
-                ui.Click("button_Rest");
+                ui.Click("button_Reset");
                 ui.WaitLog("FactorySetting Succeed");
                 ui.WaitLog("FirmwareVersion");
                 Assert.Contains("时间设置：", ui.Log);
@@ -142,7 +142,7 @@ namespace Comm.Tests
             {
                 Regex ack = new Regex("RX ID=11 CMD=" + packCmd + " LEN=0");
                 int acks = ack.Matches(FormDriver.DeviceLog(Port)).Count;
-                ui.Get<CheckBox>("checkBox_SetAswer").Checked = answering;
+                ui.Get<CheckBox>("checkBox_SetAnswer").Checked = answering;
 
                 ui.Click(button);
                 ui.WaitLog(done);

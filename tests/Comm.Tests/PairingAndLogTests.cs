@@ -106,7 +106,7 @@ namespace Comm.Tests
         {
             using (FormDriver ui = new FormDriver())
             {
-                ui.Form.disply("abc\r\n", System.Drawing.Color.Blue);
+                ui.Form.display("abc\r\n", System.Drawing.Color.Blue);
                 ui.AnswerBoxes(DialogResult.Cancel);
                 ui.Click("ClrReceiveBox");
                 Assert.Contains("确认清空接收数据？", ui.Boxes.Single());
@@ -124,8 +124,8 @@ namespace Comm.Tests
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
             using (FormDriver ui = new FormDriver())
             {
-                ui.Form.disply("DC节点11：RAM 查询启动\r\n", System.Drawing.Color.Blue);
-                ui.Form.disply("end\r\n", System.Drawing.Color.Blue);
+                ui.Form.display("DC节点11：RAM 查询启动\r\n", System.Drawing.Color.Blue);
+                ui.Form.display("end\r\n", System.Drawing.Color.Blue);
                 ui.Get<SaveFileDialog>("saveFileDialog1").FileName = file;
                 ui.AnswerBoxes(DialogResult.OK);
                 ui.Click("SaveReceivedButton");
@@ -141,10 +141,10 @@ namespace Comm.Tests
             {
                 RichTextBox log = ui.Get<RichTextBox>("ReceiveText");
                 log.Text = new string('x', 50000);
-                ui.Form.disply("a", System.Drawing.Color.Blue);
+                ui.Form.display("a", System.Drawing.Color.Blue);
                 Assert.Equal(50001, log.Text.Length);
 
-                ui.Form.disply("new", System.Drawing.Color.Blue);
+                ui.Form.display("new", System.Drawing.Color.Blue);
                 Assert.Equal("new", log.Text.Trim('\0'));
                 Assert.Equal(log.Text.Length.ToString(), ui.Text("txtlen"));
             }

@@ -23,7 +23,7 @@ namespace Comm.Tests
                 Assert.Equal("打开", ui.Text("CommState"));
                 Assert.Equal("1", ui.Text("ComBox_DeviceID"));
                 Assert.Equal("1", ui.Text("ComBox_DcID"));
-                Assert.True(ui.Get<CheckBox>("checkBox_SetAswer").Checked);
+                Assert.True(ui.Get<CheckBox>("checkBox_SetAnswer").Checked);
 
                 DateTimePicker clock = ui.Get<DateTimePicker>("dateTimePicker1");
                 Assert.Equal(DateTimePickerFormat.Custom, clock.Format);
@@ -53,7 +53,7 @@ namespace Comm.Tests
             {
                 ComboBox box = ui.Get<ComboBox>("CommNameBox");
                 box.Items.Clear();
-                ui.Click("Btn_Reflash");
+                ui.Click("Btn_Refresh");
                 Assert.Equal(SerialPort.GetPortNames(), box.Items.Cast<string>().ToArray());
 
                 ui.Choose("/dev/ttyUSB1");
