@@ -1318,7 +1318,7 @@ namespace Comm
             writeBuf[1] = 0x7E;
 
             writeBuf[2] = bSenderID;
-            writeBuf[3] = 0x03;
+            writeBuf[3] = CmdRtcAdjust;
             writeBuf[4] = 0x06;
 
             // Each clock field is sent as packed BCD, with tens in the high nibble and units in
@@ -1415,7 +1415,7 @@ namespace Comm
             writeBuf[1] = 0x7E;
 
             writeBuf[2] = bSenderID;
-            writeBuf[3] = 0x08;
+            writeBuf[3] = CmdDcSetting;
             writeBuf[4] = 0x02;
             writeBuf[5] = (byte)((System.Convert.ToInt32(textBox_disDcID.Text)) & 0xFF);
             // The DC ID is typed in decimal and sent as BCD: 12 becomes 0x12, which the state
@@ -1674,7 +1674,7 @@ namespace Comm
                 writeBuf[1] = 0x7E;
 
                 writeBuf[2] = bSenderID;
-                writeBuf[3] = 0x03;
+                writeBuf[3] = CmdRtcAdjust;
                 writeBuf[4] = 0x06;
 
                 writeBuf[5] = (byte)((System.DateTime.Now.Year - 2000) / 10 * 16 + (System.DateTime.Now.Year - 2000) % 10);
@@ -1936,7 +1936,7 @@ namespace Comm
             writeBuf[1] = 0x7E;
 
             writeBuf[2] = bSenderID;
-            writeBuf[3] = 0x20;
+            writeBuf[3] = CmdSNSet;
             writeBuf[4] = 0x05;
             // Two ASCII digits are combined into one binary byte, not BCD: '8','8' gives 88
             // (0x58). The KeyPress filter and the length check keep every character a digit.
