@@ -435,8 +435,8 @@ namespace Comm
         public void ReceiveThreading()
         {
             // Polls every 5 ms and hands off to the UI thread with BeginInvoke, so showinfo, the
-            // parser and every control update all run on the UI thread. showinfo replaces the 0
-            // passed here before using it.
+            // parser and every control update all run on the UI thread. showinfo does not use the
+            // 0 passed here.
             while (true)
             {
                 int iTempChar = 0;
@@ -939,11 +939,11 @@ namespace Comm
 
                     temp = (stFrame.abData[2]) * 0x1000000 + ((stFrame.abData[3]) * 0x10000) + ((stFrame.abData[4]) * 0x100) + ((stFrame.abData[5]));
                     sSystemAdd = sSystemAdd + "Out=" + temp.ToString("D5") + "  ";
-                    Single NumOut_2 = (Int64)temp;
+                    Single NumOut_2 = temp;
 
                     temp = (stFrame.abData[6]) * 0x1000000 + ((stFrame.abData[7]) * 0x10000) + ((stFrame.abData[8]) * 0x100) + ((stFrame.abData[9]));
                     sSystemAdd = sSystemAdd + "In=" + temp.ToString("D5") + "  ";
-                    Single NumIn_2 = (Int64)temp;
+                    Single NumIn_2 = temp;
 
                     if (checkBox_SetAnswer.Checked)
                     {
@@ -1104,8 +1104,6 @@ namespace Comm
             {
                 int byteRead;
                 byte tempChar1;
-                byteRead = (int)o;
-                tempChar1 = (byte)byteRead;
 
                 // Drains every buffered byte, so one poll can complete several frames.
                 while (serialPort1.BytesToRead != 0)
