@@ -210,7 +210,7 @@ namespace Comm
         public string sourcePath = Application.StartupPath + "\\data\\FluxStatistic2012.mdb";
         public string InitDBPath = Application.StartupPath + "\\InitDatabase\\FluxStatistic2012.mdb";
 
-        public int T = 0;
+        public int iStep1Seconds = 0;
         public string sSystemAdd;
 
 
@@ -1504,13 +1504,13 @@ namespace Comm
 
         private void AutoSendTimer_Tick(object sender, EventArgs e)
         {
-            T++;
-            LBL_2minute.Text = T.ToString();
+            iStep1Seconds++;
+            LBL_2minute.Text = iStep1Seconds.ToString();
             // Counts 1 s ticks and stops on the 121st, about two minutes after step one starts.
-            if (T > 120)
+            if (iStep1Seconds > 120)
             {
                 AutoSendTimer1.Stop();
-                T = 0;
+                iStep1Seconds = 0;
                 LBL_Step1.Text = "时间到，请开始第二步测试！";
                
             }
